@@ -17,6 +17,7 @@ namespace LoyaltyOrderService.Tests {
 	public class JobTests : IDisposable {
 		
 		static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+		static readonly XNamespace Contracts = "http://www.melrifen.com/services/csl/loyaltyprogram/contracts/2010/05";
 		readonly string url;
 		readonly HttpListener stub;
 		
@@ -42,7 +43,7 @@ namespace LoyaltyOrderService.Tests {
 			StringWriter argument = null;
 			if (request != null) {
 				argument = new StringWriter();
-				new XmlSerializer(request.GetType(), new XmlRootAttribute("request") { Namespace = "http://www.melrifen.com/services/csl/loyaltyprogram/contracts/2010/05" }).Serialize(argument, request);
+				new XmlSerializer(request.GetType(), new XmlRootAttribute("request") { Namespace = Contracts.NamespaceName }).Serialize(argument, request);
 			}
 			return ServiceCall.Program.Call(url, operation, argument == null ? null : new StringReader(argument.ToString()));
 		}
@@ -84,10 +85,9 @@ namespace LoyaltyOrderService.Tests {
 			Assert.Throws<SoapException>(() => Call(wire, "GetVersion"));
 			await answering;
 			listener.Stop();
-			XNamespace contracts = "http://www.melrifen.com/services/csl/loyaltyprogram/contracts/2010/05";
-			Assert.Equal("\"" + contracts.NamespaceName + "/ILoyaltyOrderService/PlaceOrder\"", actions[0]);
-			Assert.Equal(contracts + "PlaceOrder", bodies[0].Name);
-			XElement order = bodies[0].Element(contracts + "request").Element((XNamespace)"http://www.melrifen.com/services/csl/loyaltyprogram/contracts/messages/2010/11" + "Order");
+			Assert.Equal("\"" + Contracts.NamespaceName + "/ILoyaltyOrderService/PlaceOrder\"", actions[0]);
+			Assert.Equal(Contracts + "PlaceOrder", bodies[0].Name);
+			XElement order = bodies[0].Element(Contracts + "request").Element((XNamespace)"http://www.melrifen.com/services/csl/loyaltyprogram/contracts/messages/2010/11" + "Order");
 			Assert.Equal("1001", (string)order.Element((XNamespace)"http://www.melrifen.com/services/csl/loyaltyprogram/contracts/entities/2010/11" + "CustomerID"));
 			Assert.Equal("\"http://www.melrifen.com/services/core/contracts/2010/05/IServiceBase/GetVersion\"", actions[1]);
 			Assert.Equal((XNamespace)"http://www.melrifen.com/services/core/contracts/2010/05" + "GetVersion", bodies[1].Name);
